@@ -68,7 +68,6 @@ namespace SmallCurrentOscilloscope {
     public int Init( int p_ch_num ) {
       int ret_cd = 0;
 
-      // Any exception is swallowed, so ret_cd stays 0 even when setup stops part way.
       try {
         // COMポート番号
         Com_Port_No = 0;
@@ -89,6 +88,7 @@ namespace SmallCurrentOscilloscope {
         }
 
       } catch ( Exception ex ) {
+        ret_cd = -1;
       }
       return ( ret_cd );
     }

@@ -27,6 +27,11 @@ namespace SmallCurrentOscilloscope {
     }
 
     [Fact]
+    public void InitReportsFailure() {
+      Assert.NotEqual( 0, new SettingVal( 1 ).Init( -1 ) );
+    }
+
+    [Fact]
     public void XmlWritesOneElementPerChannel() {
       var writer = new StringWriter();
       new XmlSerializer( typeof( SettingVal ) ).Serialize( writer, new SettingVal( 2 ) );
