@@ -7,7 +7,7 @@ namespace SmallCurrentOscilloscope {
     /// <summary>
     /// 2000 samples times 2 bytes times 3, giving 12000 bytes.
     /// </summary>
-    public const int MEASURE_DATA_BUFF_SIZE = 2000 * 2 * 3;
+    public const int MEASURE_DATA_BUFF_SIZE = MEASURE_DATA_NUM * 2 * 3;
     /// <summary>
     /// Header bytes 'S','M' before the data and footer byte 'E' after it frame each packet.
     /// </summary>
